@@ -1,0 +1,170 @@
+using GooglePlayGames;
+using GooglePlayGames.BasicApi;
+
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+
+public class Move : MonoBehaviour
+{
+    public Rigidbody2D rb = new Rigidbody2D();
+    
+    Vector2 pos = new Vector2();
+    Touch poz = new Touch();
+
+    public Vector2 VHR;
+    public Vector2 VHL;
+    public Vector2 VV;
+    private float i;
+    public GameObject scr;
+
+    public string[] AchevementIDScores;
+    public int score;
+    public int highscore;
+
+    public GameObject SceneManager;
+    public GameObject Spw;
+
+    private float bia ;
+    private float nextbia ;
+    private float limit ;
+    private float Nlimit;
+    public int changer;
+    public int Startchanger;
+    public GameObject countdown;
+
+    GameObject Audio;
+
+    void Start() {
+
+        Audio = GameObject.FindGameObjectWithTag("Audio");
+        highscore = PlayerPrefs.GetInt("High Score");
+
+
+
+        pos.Set(0, 0);
+        gameObject.transform.position = pos;
+        // i is the next spawn height. bia is the next scoring height, stepped by nextbia. limit is
+        // the next speed-up height, stepped by Nlimit.
+        i = 20; bia = 40; nextbia = 10;
+        score = 0;
+        limit = 110;
+        Nlimit = 80;
+        changer = 16;
+        Startchanger = 0;
+        countdown.SetActive(true);
+
+
+    }
+
+    void OnCollisionEnter2D(Collision2D col)
+    {
+        if (col.gameObject.tag == "wall")
+        {
+            gameObject.GetComponent<AudioSource>().clip = Audio.GetComponent<AudioMaster>().Music[5];
+            gameObject.GetComponent<AudioSource>().Play();
+           
+            // Starts the death sequence on the object tagged gm. The reports and high score below
+            // still run in this same call.
+            StartCoroutine(GameObject.FindGameObjectWithTag("gm").GetComponent<GameMaster>().killPlayer());
+
+            if (Social.localUser.authenticated)
+            { 
+                // Each threshold reports its achievement at 100 percent. AchevementIDScores needs
+                // at least three entries.
+                if (score >= 10)
+                    GooglePlayGames.PlayGamesPlatform.Instance.ReportProgress(AchevementIDScores[0], 100, (bool success) =>
+                     {
+                         Debug.Log("Get A Life");
+                     });
+                if (score >= 50)
+                    GooglePlayGames.PlayGamesPlatform.Instance.ReportProgress(AchevementIDScores[1], 100, (bool success) =>
+                    {
+                        Debug.Log("Get A Life");
+                    });
+                if (score >= 100)
+                    GooglePlayGames.PlayGamesPlatform.Instance.ReportProgress(AchevementIDScores[2], 100, (bool success) =>
+                    {
+                        Debug.Log("Get A Life");
+                    });
+            }
+
+
+            SceneManager.GetComponent<Authentication>().OnAddScoreToLeaderBoard();
+
+            // Compares against the high score read in Start and saves only when beaten.
+            if(score > highscore)
+            {
+                highscore = score;
+                PlayerPrefs.SetInt("High Score", highscore);
+            }
+
+
+            Debug.Log("ouch");
+            i = 20;
+        }
+    }
+    void FixedUpdate()
+    {
+        //TO CHANGE SPEED
+
+        if (gameObject.transform.position.y > limit && changer > 0)
+        {
+            changer--; Startchanger++;
+            limit += Nlimit;
+            VHR *= 1.025f;
+            VHL *= 1.025f;
+            VV *= 1.025f;
+        }
+
+        // One point per 10 units passed, starting at y 40.
+        if (gameObject.transform.position.y > bia)
+        {
+            scr.GetComponent<Text>().text = Score();
+            bia += nextbia;
+        }
+
+        // Spawns every 40 units, starting at y 20.
+        if (gameObject.transform.position.y > i)
+        {
+            Spw.GetComponent<Spawner>().Spawning();
+            i += 40;
+        }
+
+
+        // Every MovePosition here starts from the same rb.position, which only changes when the
+        // physics step runs.
+        rb.MovePosition(rb.position + VV * Time.fixedDeltaTime);
+
+        if (Input.touchCount > 0)
+        {
+            poz = Input.GetTouch(0);
+            // The right half steers right and the left half left. Touches in the top 10% of the
+            // screen, or exactly at the middle, do not steer.
+            if (poz.position.x > Screen.width / 2)
+            {
+                if (poz.position.y < Screen.height * 0.9)
+                    rb.MovePosition(rb.position + VHR * Time.fixedDeltaTime);
+            }
+            if (poz.position.x < Screen.width / 2)
+            {
+                if (poz.position.y < Screen.height * 0.9)
+                    rb.MovePosition(rb.position + VHL * Time.fixedDeltaTime);
+            }
+        }
+
+        // Arrow keys steer the same way as touches.
+        if (Input.GetKey("right"))
+            rb.MovePosition(rb.position + VHR * Time.fixedDeltaTime);
+        if (Input.GetKey("left"))
+            rb.MovePosition(rb.position + VHL * Time.fixedDeltaTime);
+
+
+    }
+    string Score()
+    {
+        score += 1;
+        return score.ToString();
+    }
+}
