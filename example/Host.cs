@@ -46,8 +46,9 @@ public static class Host
                     c.GetType().GetMethod(m[1]).Invoke(c, a.Length > 2 ? new object[] { int.Parse(a[2]) } : null);
                     break;
                 case "toggle":
-                    EventSystem.current.currentSelectedGameObject = GameObject.Find(a[1]);
-                    GameObject.Find(a[1]).GetComponent<Toggle>().isOn ^= true;
+                    var toggle = GameObject.Find(a[1]);
+                    EventSystem.current.currentSelectedGameObject = toggle;
+                    toggle.GetComponent<Toggle>().isOn ^= true;
                     break;
                 case "show":
                     foreach (var g in Engine.Active())
