@@ -10,6 +10,7 @@ public class ChallengesMove : MonoBehaviour
 	public Vector2 VHR;
 	public Vector2 VHL;
 	public Vector2 VV;
+	Vector2 pos;
 	GameObject Audio;
 
 	void Start()
@@ -29,17 +30,17 @@ public class ChallengesMove : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		rb.MovePosition(rb.position + VV * Time.fixedDeltaTime);
+		rb.MovePosition(pos = rb.position + VV * Time.fixedDeltaTime);
 		if (Input.touchCount > 0 && Input.GetTouch(0).position.y < Screen.height * 0.9)
 		{
 			if (Input.GetTouch(0).position.x > Screen.width / 2)
-				rb.MovePosition(rb.position + VHR * Time.fixedDeltaTime);
+				rb.MovePosition(pos += VHR * Time.fixedDeltaTime);
 			if (Input.GetTouch(0).position.x < Screen.width / 2)
-				rb.MovePosition(rb.position + VHL * Time.fixedDeltaTime);
+				rb.MovePosition(pos += VHL * Time.fixedDeltaTime);
 		}
 		if (Input.GetKey("right"))
-			rb.MovePosition(rb.position + VHR * Time.fixedDeltaTime);
+			rb.MovePosition(pos += VHR * Time.fixedDeltaTime);
 		if (Input.GetKey("left"))
-			rb.MovePosition(rb.position + VHL * Time.fixedDeltaTime);
+			rb.MovePosition(pos += VHL * Time.fixedDeltaTime);
 	}
 }

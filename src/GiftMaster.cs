@@ -49,9 +49,9 @@ public class GiftMaster : MonoBehaviour
             PlayerPrefs.SetInt("CTime", timeSeconds);
             current = PlayerPrefs.GetInt("CTime");
             past = PlayerPrefs.GetInt("PTime");
-            // A smaller value is taken as a year rollover, so 366 days are added.
+            // A smaller value is taken as a year rollover, so the past year's days are added.
             if (current < past)
-                current = current + 24 * 60 * 60 * 366;
+                current = current + 24 * 60 * 60 * (DateTime.IsLeapYear(DateTime.Now.Year - 1) ? 366 : 365);
             // Subtracts the seconds elapsed since the last check, including time the app was
             // closed. At zero or below it clamps to 0 and the gift becomes claimable.
             if (PlayerPrefs.GetInt("Timer", 0) > 0)

@@ -9,11 +9,13 @@ public class LastScene : MonoBehaviour
    
     void FixedUpdate()
     {
-        // Escape is what the Android back button reports. It is checked every physics step.
+        // Escape is what the Android back button reports. It is checked every physics step until
+        // it asks for the load.
         if (Input.GetKey(KeyCode.Escape))
         {
             Debug.Log("nazad");
             gameObject.GetComponent<ChangeScene>().LoadLevel(Lastscene);
+            enabled = false;
         }
 
     }

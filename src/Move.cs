@@ -133,9 +133,9 @@ public class Move : MonoBehaviour
         }
 
 
-        // Every MovePosition here starts from the same rb.position, which only changes when the
-        // physics step runs.
-        rb.MovePosition(rb.position + VV * Time.fixedDeltaTime);
+        // Only the last MovePosition of a physics step applies, so each one moves to pos, which
+        // adds the climb and then any steering.
+        rb.MovePosition(pos = rb.position + VV * Time.fixedDeltaTime);
 
         if (Input.touchCount > 0)
         {
@@ -145,20 +145,20 @@ public class Move : MonoBehaviour
             if (poz.position.x > Screen.width / 2)
             {
                 if (poz.position.y < Screen.height * 0.9)
-                    rb.MovePosition(rb.position + VHR * Time.fixedDeltaTime);
+                    rb.MovePosition(pos += VHR * Time.fixedDeltaTime);
             }
             if (poz.position.x < Screen.width / 2)
             {
                 if (poz.position.y < Screen.height * 0.9)
-                    rb.MovePosition(rb.position + VHL * Time.fixedDeltaTime);
+                    rb.MovePosition(pos += VHL * Time.fixedDeltaTime);
             }
         }
 
         // Arrow keys steer the same way as touches.
         if (Input.GetKey("right"))
-            rb.MovePosition(rb.position + VHR * Time.fixedDeltaTime);
+            rb.MovePosition(pos += VHR * Time.fixedDeltaTime);
         if (Input.GetKey("left"))
-            rb.MovePosition(rb.position + VHL * Time.fixedDeltaTime);
+            rb.MovePosition(pos += VHL * Time.fixedDeltaTime);
 
 
     }

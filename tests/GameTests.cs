@@ -176,8 +176,10 @@ public class GameTests
         Assert.True(Player().y > 25);
         Assert.InRange(Find("Main Camera").transform.position.y - Player().y, 4.2f, 4.5f);
         Assert.NotNull(Find("Block(Clone)"));
+        var y = Player().y;
         Do("hold left 0.1");
         Assert.True(Player().x < -0.9f);
+        Assert.True(Player().y > y + 0.9f);
         Do("touch 900 500 0.2");
         Assert.True(Player().x > 0.9f);
         Do("wait 1.5");
@@ -250,8 +252,10 @@ public class GameTests
         var move = Find("Player").GetComponent<ChallengesMove>();
         Assert.Equal(20, move.VV.y);
         Assert.Equal(20, move.VHR.x);
+        var y = Player().y;
         Do("hold left 0.1");
         Assert.True(Player().x < -1.9f);
+        Assert.True(Player().y > y + 1.9f);
         Do("wait 3");
         Assert.Equal(10, move.VV.y);
         Do("wait 10");
