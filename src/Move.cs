@@ -11,12 +11,12 @@ public class Move : MonoBehaviour
     public Rigidbody2D rb = new Rigidbody2D();
     
     Vector2 pos = new Vector2();
-    Touch poz = new Touch();
+    Touch touch = new Touch();
 
     public Vector2 VHR;
     public Vector2 VHL;
     public Vector2 VV;
-    private float i;
+    private float nextSpawn;
     public GameObject scr;
 
     public string[] AchevementIDScores;
@@ -26,10 +26,10 @@ public class Move : MonoBehaviour
     public GameObject SceneManager;
     public GameObject Spw;
 
-    private float bia ;
-    private float nextbia ;
-    private float limit ;
-    private float Nlimit;
+    private float nextScore ;
+    private float scoreStep ;
+    private float nextSpeedUp ;
+    private float speedUpStep;
     public int changer;
     public int Startchanger;
     public GameObject countdown;
@@ -45,12 +45,11 @@ public class Move : MonoBehaviour
 
         pos.Set(0, 0);
         gameObject.transform.position = pos;
-        // i is the next spawn height. bia is the next scoring height, stepped by nextbia. limit is
-        // the next speed-up height, stepped by Nlimit.
-        i = 20; bia = 40; nextbia = 10;
+        // The heights at which the next spawn, point and speed-up come.
+        nextSpawn = 20; nextScore = 40; scoreStep = 10;
         score = 0;
-        limit = 110;
-        Nlimit = 80;
+        nextSpeedUp = 110;
+        speedUpStep = 80;
         changer = 16;
         Startchanger = 0;
         countdown.SetActive(true);
@@ -102,34 +101,34 @@ public class Move : MonoBehaviour
 
 
             Debug.Log("ouch");
-            i = 20;
+            nextSpawn = 20;
         }
     }
     void FixedUpdate()
     {
         //TO CHANGE SPEED
 
-        if (gameObject.transform.position.y > limit && changer > 0)
+        if (gameObject.transform.position.y > nextSpeedUp && changer > 0)
         {
             changer--; Startchanger++;
-            limit += Nlimit;
+            nextSpeedUp += speedUpStep;
             VHR *= 1.025f;
             VHL *= 1.025f;
             VV *= 1.025f;
         }
 
         // One point per 10 units passed, starting at y 40.
-        if (gameObject.transform.position.y > bia)
+        if (gameObject.transform.position.y > nextScore)
         {
             scr.GetComponent<Text>().text = Score();
-            bia += nextbia;
+            nextScore += scoreStep;
         }
 
         // Spawns every 40 units, starting at y 20.
-        if (gameObject.transform.position.y > i)
+        if (gameObject.transform.position.y > nextSpawn)
         {
             Spw.GetComponent<Spawner>().Spawning();
-            i += 40;
+            nextSpawn += 40;
         }
 
 
@@ -139,17 +138,17 @@ public class Move : MonoBehaviour
 
         if (Input.touchCount > 0)
         {
-            poz = Input.GetTouch(0);
+            touch = Input.GetTouch(0);
             // The right half steers right and the left half left. Touches in the top 10% of the
             // screen, or exactly at the middle, do not steer.
-            if (poz.position.x > Screen.width / 2)
+            if (touch.position.x > Screen.width / 2)
             {
-                if (poz.position.y < Screen.height * 0.9)
+                if (touch.position.y < Screen.height * 0.9)
                     rb.MovePosition(pos += VHR * Time.fixedDeltaTime);
             }
-            if (poz.position.x < Screen.width / 2)
+            if (touch.position.x < Screen.width / 2)
             {
-                if (poz.position.y < Screen.height * 0.9)
+                if (touch.position.y < Screen.height * 0.9)
                     rb.MovePosition(pos += VHL * Time.fixedDeltaTime);
             }
         }
