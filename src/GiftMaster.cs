@@ -17,12 +17,12 @@ public class GiftMaster : MonoBehaviour
     private int t;
     private int current;
     private int past;
-    private bool a;
+    private bool giftReady;
     public GameObject vrime;
     public GameObject money;
     public GameObject anima;
     public GameObject InternetError;
-    private int pcm;
+    private int coins;
     GameObject Audio;
     GameObject TapMaster;
 
@@ -59,7 +59,7 @@ public class GiftMaster : MonoBehaviour
             if (PlayerPrefs.GetInt("Timer", 0) <= 0)
             {
                 PlayerPrefs.SetInt("Timer", 0);
-                a = true;
+                giftReady = true;
             }
         Timer();
         
@@ -89,22 +89,22 @@ public class GiftMaster : MonoBehaviour
 
     public void Open()
     {
-        if (a)
+        if (giftReady)
         {
 
             TapMaster.GetComponent<AudioSource>().clip = Audio.GetComponent<AudioMaster>().Music[9];
             TapMaster.GetComponent<AudioSource>().Play();
             Debug.Log("GiftMaster: Gift Received");
             // The int overload excludes the maximum, so the reward is 5 to 45 in steps of 5.
-            pcm = UnityEngine.Random.Range(1, 10)*5;
-            money.GetComponent<Text>().text = "" + pcm;
-            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + pcm);
+            coins = UnityEngine.Random.Range(1, 10)*5;
+            money.GetComponent<Text>().text = "" + coins;
+            PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins", 0) + coins);
             anima.SetActive(true);
-            // Restarts the 6-hour (21600 s) wait. Clearing a blocks another claim until getTime
-            // sees the timer at zero.
+            // Restarts the 6-hour (21600 s) wait. Clearing giftReady blocks another claim until
+            // getTime sees the timer at zero.
             PlayerPrefs.SetInt("Timer", 6 * 60 * 60);
             Timer();
-            a = !a;
+            giftReady = !giftReady;
 
         }
         
