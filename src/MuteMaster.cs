@@ -4,31 +4,31 @@ using UnityEngine.Rendering;
 
 public class MuteMaster : MonoBehaviour
 {
-    bool a;
+    bool saveToggle;
     void Start()
     {
         if (PlayerPrefs.GetInt("Mute", 0) == 1)
         {
             // AudioListener.volume is global, so this silences every scene.
             AudioListener.volume = 0;
-            a = false;
+            saveToggle = false;
             GameObject.Find("Mute").GetComponent<Toggle>().isOn = true;
         }
         else        
-        a = true;
+        saveToggle = true;
     }
 
     public void Mute()
     {
-        if (a)
+        if (saveToggle)
             PlayerPrefs.SetInt("Mute", (PlayerPrefs.GetInt("Mute") + 1) % 2);
         if (PlayerPrefs.GetInt("Mute") == 1) {
            AudioListener.volume = 0;
-           a = true;
+           saveToggle = true;
         }
        else {
             AudioListener.volume = 1;
-            a = true;
+            saveToggle = true;
         }
        
     }
