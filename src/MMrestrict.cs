@@ -5,7 +5,6 @@ using UnityEngine.Rendering;
 public class MMrestrict : MonoBehaviour
 {
     //Restrik reiniciranja igre preko MainMenu-a
-    public MMrestrict(){}
     public void Update() {
         
         // Checked every frame until the splash screen is done, then loads scene 1, which replaces

@@ -9,7 +9,7 @@ public class countdown : MonoBehaviour
     private void Start()
     {
 
-        StartCoroutine(gameObject.GetComponent<countdown>().CD());
+        StartCoroutine(CD());
     }
 
     /// <summary>
